@@ -1,0 +1,325 @@
+using System;
+using System.Windows.Forms;
+
+namespace Raskroj
+{
+	/// <summary>
+	/// Description of DunamicArrea.
+	/// </summary>
+	class DunamicArrea
+	{
+		public ushort x, y;
+		public ushort PoligonArraySize;
+		public Areas3D[] PoligonArray;
+		public DunamicArrea(int i, ushort _x, ushort _y)
+		{
+			// Fixed capacity of forty slots; each placement can add up to two free areas, and
+			// nothing here grows the array.
+			PoligonArray = new Areas3D[i];
+			PoligonArraySize = 0;
+			PoligonArray[PoligonArraySize].Width = _x;
+			PoligonArray[PoligonArraySize].Heigth = _y;
+			PoligonArray[PoligonArraySize].ObjNum = 0;
+			PoligonArray[PoligonArraySize].x = 0;
+			PoligonArray[PoligonArraySize].y = 0;
+			// Area is stored as ushort, so a sheet larger than 65535 square units makes
+			// Convert.ToUInt16 throw OverflowException.
+			PoligonArray[PoligonArraySize].Obm = Convert.ToUInt16(_x * _y);
+			// Orientation 1 marks the whole sheet; Packing picks the split pattern by this code,
+			// and pieces add 2, 3 or 4.
+			PoligonArray[PoligonArraySize].Orientation = 1;
+			x = _x;
+			y = _y;
+		}
+		public void ReorganisationEnd(ushort ElPer)
+		{
+			bool t = false;
+			ushort NewNum = 0;
+			float midlde = 0;
+			
+			// Двигаем обрезки нового элемента к началу массива, чтобы сохранить возможность работать с расширенным массивом, не отправляя вырезки в конец
+				for (int oo = 0; oo < ElPer; oo++)
+				{
+					// Index of the oo-th area appended by the last placement; they sit at the
+					// tail, just past the old last index.
+					NewNum =  Convert.ToUInt16(PoligonArraySize  - ElPer + oo + 1);
+					// Only a new area smaller than its left neighbour is moved; otherwise it stays
+					// at the tail.
+					if (PoligonArray[NewNum].Obm < PoligonArray[Convert.ToUInt16(NewNum - 1)].Obm)
+					{
+						//-----Вычисляем положение, при котором площадь элемента не нарушит монотонность убывания площади
+						ushort a, b;
+						a = 0;
+						b = Convert.ToUInt16(PoligonArraySize  - ElPer);
+						// Binary search over the older part of the array, from slot 0 to
+						// PoligonArraySize - ElPer, for a slot whose area brackets the new one.
+						midlde = (b - a) / 2;
+						do
+						{
+							// Stopping at midlde 0 keeps the loop from running forever when no
+							// slot brackets the new area.
+							if (((PoligonArray[Convert.ToUInt16(midlde)].Obm <= PoligonArray[NewNum].Obm) && (PoligonArray[NewNum].Obm <= PoligonArray[Convert.ToUInt16(midlde) + 1].Obm)) || (midlde == 0))
+							{
+								t = true;
+							}
+							else
+							{
+								if (PoligonArray[Convert.ToUInt16(midlde)].Obm <= PoligonArray[NewNum].Obm)
+								{
+									a = Convert.ToUInt16(midlde);
+									midlde = (a) + (b - a) / 2;
+								}
+								else
+								{
+									b = Convert.ToUInt16(midlde);
+									midlde = (a) + (b - a) / 2;
+								}
+							}
+						} while (!t);
+						// Copied out before the shift below overwrites its slot.
+						Areas3D j = PoligonArray[Convert.ToUInt16(PoligonArraySize - ElPer + oo + 1)];
+						a = Convert.ToUInt16(PoligonArraySize - ElPer + oo + 1);
+						b = Convert.ToUInt16(midlde);
+						// Shifts every entry from the target slot up by one, then drops the saved
+						// area into the gap, keeping areas ordered by size.
+						do
+						{
+							PoligonArray[a] = PoligonArray[Convert.ToUInt16(a - 1)];
+							a = Convert.ToUInt16(a - 1);
+						}
+						while (a != b);
+						PoligonArray[b] = j;
+					}
+				}
+	}
+		//--------------------------------------------------------
+		//- Размещение объекта на полигоне с возможной реорганизацией
+		//--------------------------------------------------------
+		public bool Packing(Packaging TmpPack, ushort i)
+		{
+			ushort Ob1, Ob2;
+			byte flag = 0;
+			bool flag2 = false;
+			ushort asd = 0;
+			ushort zxc = 0;
+			do
+			{
+				if (PoligonArray[asd].ObjNum == 0)
+				{
+					// A piece exactly the size of the area fits here and leaves no offcut.
+					if ((TmpPack.ObjArray[i].Width <= PoligonArray[asd].Width) && (TmpPack.ObjArray[i].Heigth <= PoligonArray[asd].Heigth))
+					{
+						flag = 1;
+						flag2 = true;
+					}
+					else
+					{
+						if ((TmpPack.ObjArray[i].Width <= PoligonArray[asd].Heigth) && (TmpPack.ObjArray[i].Heigth <= PoligonArray[asd].Width))
+						{
+							// Turn swaps width and height inside TmpPack, so the piece stays
+							// turned for drawing and for any later call.
+							TmpPack.Turn(i);
+							flag = 1;
+							flag2 = true;
+						}
+					}
+				}
+				if (flag == 1)
+				{
+					PoligonArray[asd].ObjNum = TmpPack.ObjArray[i].Num;
+					switch (PoligonArray[asd].Orientation)
+					{
+						case 1:
+							{
+								// Leftover width and height; the fit check above keeps both from
+								// going negative.
+								Ob1 = Convert.ToUInt16(PoligonArray[asd].Width - TmpPack.ObjArray[i].Width);
+								Ob2 = Convert.ToUInt16(PoligonArray[asd].Heigth - TmpPack.ObjArray[i].Heigth);
+								// A zero leftover adds no area, so a placement appends zero, one
+								// or two free areas, and zxc counts them.
+								if (Ob2 > 0)
+								{
+									PoligonArraySize ++;
+									PoligonArray[PoligonArraySize].Width = TmpPack.ObjArray[i].Width;
+									PoligonArray[PoligonArraySize].Heigth = Ob2;
+									PoligonArray[PoligonArraySize].ObjNum = 0;
+									PoligonArray[PoligonArraySize].x = PoligonArray[asd].x;
+									PoligonArray[PoligonArraySize].y = Convert.ToUInt16(TmpPack.ObjArray[i].Heigth + PoligonArray[asd].y);
+									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt16(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
+									PoligonArray[PoligonArraySize].Orientation = 2;
+									zxc ++;
+								}
+								if (Ob1 > 0)
+								{
+									PoligonArraySize ++;
+									PoligonArray[PoligonArraySize].Width = Ob1;
+									PoligonArray[PoligonArraySize].Heigth = PoligonArray[asd].Heigth;
+									PoligonArray[PoligonArraySize].ObjNum = 0;
+									PoligonArray[PoligonArraySize].x = Convert.ToUInt16(TmpPack.ObjArray[i].Width + PoligonArray[asd].x);
+									PoligonArray[PoligonArraySize].y = PoligonArray[asd].y;
+									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt16(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
+									PoligonArray[PoligonArraySize].Orientation = 3;
+									zxc ++;
+								}
+								{
+									// The slot now holds the placed piece, trimmed to its size and
+									// keeping its own position and orientation code.
+									PoligonArray[asd].Width = TmpPack.ObjArray[i].Width;
+									PoligonArray[asd].Heigth = TmpPack.ObjArray[i].Heigth;
+									PoligonArray[asd].x = PoligonArray[asd].x;
+									PoligonArray[asd].y = PoligonArray[asd].y;
+									PoligonArray[asd].Obm = Convert.ToUInt16(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
+									PoligonArray[asd].Orientation = PoligonArray[asd].Orientation;
+								}
+								
+								break;
+							}
+						case 2:
+							{
+								Ob1 = Convert.ToUInt16(PoligonArray[asd].Width - TmpPack.ObjArray[i].Width);
+								Ob2 = Convert.ToUInt16(PoligonArray[asd].Heigth - TmpPack.ObjArray[i].Heigth);
+								if (Ob2 > 0)
+								{
+									PoligonArraySize ++;
+									PoligonArray[PoligonArraySize].Width = TmpPack.ObjArray[i].Width;
+									PoligonArray[PoligonArraySize].Heigth = Ob2;
+									PoligonArray[PoligonArraySize].ObjNum = 0;
+									PoligonArray[PoligonArraySize].x = PoligonArray[asd].x;
+									PoligonArray[PoligonArraySize].y = PoligonArray[asd].y;
+									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt16(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
+									PoligonArray[PoligonArraySize].Orientation = 1;
+									zxc ++;
+								}
+								if (Ob1 > 0)
+								{
+									PoligonArraySize ++;
+									PoligonArray[PoligonArraySize].Width = Ob1;
+									PoligonArray[PoligonArraySize].Heigth = PoligonArray[asd].Heigth;
+									PoligonArray[PoligonArraySize].ObjNum = 0;
+									PoligonArray[PoligonArraySize].x = Convert.ToUInt16(TmpPack.ObjArray[i].Width + PoligonArray[asd].x);
+									PoligonArray[PoligonArraySize].y = PoligonArray[asd].y;
+									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt16(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
+									PoligonArray[PoligonArraySize].Orientation = 3;
+									zxc ++;
+								}
+								{
+									PoligonArray[asd].Width = TmpPack.ObjArray[i].Width;
+									PoligonArray[asd].Heigth = TmpPack.ObjArray[i].Heigth;
+									PoligonArray[asd].x = PoligonArray[asd].x;
+									PoligonArray[asd].y = Convert.ToUInt16(PoligonArray[asd].y + Ob2);
+									PoligonArray[asd].Obm = Convert.ToUInt16(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
+									PoligonArray[asd].Orientation = PoligonArray[asd].Orientation;
+								}
+								
+								break;
+							}
+						case 3:
+							{
+								Ob1 = Convert.ToUInt16(PoligonArray[asd].Width - TmpPack.ObjArray[i].Width);
+								Ob2 = Convert.ToUInt16(PoligonArray[asd].Heigth - TmpPack.ObjArray[i].Heigth);
+								if (Ob2 > 0)
+								{
+									PoligonArraySize ++;
+									PoligonArray[PoligonArraySize].Width = TmpPack.ObjArray[i].Width;
+									PoligonArray[PoligonArraySize].Heigth = Ob2;
+									PoligonArray[PoligonArraySize].ObjNum = 0;
+									PoligonArray[PoligonArraySize].x = Convert.ToUInt16(Ob1 + PoligonArray[asd].x);
+									PoligonArray[PoligonArraySize].y = PoligonArray[asd].y;
+									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt16(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
+									PoligonArray[PoligonArraySize].Orientation = 4;
+									zxc ++;
+								}
+								if (Ob1 > 0)
+								{
+									PoligonArraySize ++;
+									PoligonArray[PoligonArraySize].Width = Ob1;
+									PoligonArray[PoligonArraySize].Heigth = PoligonArray[asd].Heigth;
+									PoligonArray[PoligonArraySize].ObjNum = 0;
+									PoligonArray[PoligonArraySize].x = PoligonArray[asd].x;
+									PoligonArray[PoligonArraySize].y = PoligonArray[asd].y;
+									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt16(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
+									PoligonArray[PoligonArraySize].Orientation = 1;
+									zxc ++;
+								}
+								{
+									PoligonArray[asd].Width = TmpPack.ObjArray[i].Width;
+									PoligonArray[asd].Heigth = TmpPack.ObjArray[i].Heigth;
+									PoligonArray[asd].x = Convert.ToUInt16(Ob1 + PoligonArray[asd].x);
+									PoligonArray[asd].y = Convert.ToUInt16(PoligonArray[asd].y + Ob2);
+									PoligonArray[asd].Obm = Convert.ToUInt16(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
+									PoligonArray[asd].Orientation = PoligonArray[asd].Orientation;
+								}
+								
+								break;
+							}
+							
+						case 4:
+							{
+								
+								Ob1 = Convert.ToUInt16(PoligonArray[asd].Width - TmpPack.ObjArray[i].Width);
+								Ob2 = Convert.ToUInt16(PoligonArray[asd].Heigth - TmpPack.ObjArray[i].Heigth);
+								if (Ob2 > 0)
+								{
+									PoligonArraySize ++;
+									PoligonArray[PoligonArraySize].Width = TmpPack.ObjArray[i].Width;
+									PoligonArray[PoligonArraySize].Heigth = Ob2;
+									PoligonArray[PoligonArraySize].ObjNum = 0;
+									PoligonArray[PoligonArraySize].x = Convert.ToUInt16(Ob1 + PoligonArray[asd].x);
+									PoligonArray[PoligonArraySize].y = Convert.ToUInt16(PoligonArray[asd].y + TmpPack.ObjArray[i].Heigth);
+									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt16(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
+									PoligonArray[PoligonArraySize].Orientation = 3;
+									zxc ++;
+								}
+								if (Ob1 > 0)
+								{
+									PoligonArraySize ++;
+									PoligonArray[PoligonArraySize].Width = Ob1;
+									PoligonArray[PoligonArraySize].Heigth = PoligonArray[asd].Heigth;
+									PoligonArray[PoligonArraySize].ObjNum = 0;
+									PoligonArray[PoligonArraySize].x = PoligonArray[asd].x;
+									PoligonArray[PoligonArraySize].y = PoligonArray[asd].y;
+									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt16(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
+									PoligonArray[PoligonArraySize].Orientation = 1;
+									zxc ++;
+								}
+								{
+									PoligonArray[asd].Width = TmpPack.ObjArray[i].Width;
+									PoligonArray[asd].Heigth = TmpPack.ObjArray[i].Heigth;
+									PoligonArray[asd].x = Convert.ToUInt16(Ob1 + PoligonArray[asd].x);
+									PoligonArray[asd].y = PoligonArray[asd].y;
+									PoligonArray[asd].Obm = Convert.ToUInt16(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
+									PoligonArray[asd].Orientation = PoligonArray[asd].Orientation;
+								}
+								
+								break;
+							}
+					}
+					flag2 = true;
+				}
+				// Stops after the last filled slot, index PoligonArraySize, so only live entries
+				// are scanned.
+				if (PoligonArraySize > asd)
+				{
+					asd ++;
+				}
+				else
+				{
+					flag2 = true;
+				}
+				
+			}
+			while (!flag2);
+			if (flag == 1)
+			{
+				// Only the areas added by this placement are re-sorted; earlier entries are taken
+				// as already ordered.
+				ReorganisationEnd(zxc);
+				return true;
+			}
+			else
+			{
+				return false;
+			}
+		}
+	}
+}
