@@ -168,7 +168,7 @@ namespace Raskroj
 									PoligonArray[asd].Heigth = TmpPack.ObjArray[i].Heigth;
 									PoligonArray[asd].x = PoligonArray[asd].x;
 									PoligonArray[asd].y = PoligonArray[asd].y;
-									PoligonArray[asd].Obm = Convert.ToUInt16(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
+									PoligonArray[asd].Obm = Convert.ToUInt16(PoligonArray[asd].Width * PoligonArray[asd].Heigth);
 									PoligonArray[asd].Orientation = PoligonArray[asd].Orientation;
 								}
 								
@@ -207,7 +207,7 @@ namespace Raskroj
 									PoligonArray[asd].Heigth = TmpPack.ObjArray[i].Heigth;
 									PoligonArray[asd].x = PoligonArray[asd].x;
 									PoligonArray[asd].y = Convert.ToUInt16(PoligonArray[asd].y + Ob2);
-									PoligonArray[asd].Obm = Convert.ToUInt16(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
+									PoligonArray[asd].Obm = Convert.ToUInt16(PoligonArray[asd].Width * PoligonArray[asd].Heigth);
 									PoligonArray[asd].Orientation = PoligonArray[asd].Orientation;
 								}
 								
@@ -246,7 +246,7 @@ namespace Raskroj
 									PoligonArray[asd].Heigth = TmpPack.ObjArray[i].Heigth;
 									PoligonArray[asd].x = Convert.ToUInt16(Ob1 + PoligonArray[asd].x);
 									PoligonArray[asd].y = Convert.ToUInt16(PoligonArray[asd].y + Ob2);
-									PoligonArray[asd].Obm = Convert.ToUInt16(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
+									PoligonArray[asd].Obm = Convert.ToUInt16(PoligonArray[asd].Width * PoligonArray[asd].Heigth);
 									PoligonArray[asd].Orientation = PoligonArray[asd].Orientation;
 								}
 								
@@ -287,7 +287,7 @@ namespace Raskroj
 									PoligonArray[asd].Heigth = TmpPack.ObjArray[i].Heigth;
 									PoligonArray[asd].x = Convert.ToUInt16(Ob1 + PoligonArray[asd].x);
 									PoligonArray[asd].y = PoligonArray[asd].y;
-									PoligonArray[asd].Obm = Convert.ToUInt16(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
+									PoligonArray[asd].Obm = Convert.ToUInt16(PoligonArray[asd].Width * PoligonArray[asd].Heigth);
 									PoligonArray[asd].Orientation = PoligonArray[asd].Orientation;
 								}
 								
