@@ -23,13 +23,13 @@ namespace Raskroj
 			x = _x;
 			y = _y;
 		}
-		public int ActualLivingSpace
+		public uint ActualLivingSpace
 		{	
 			get
 			{
-				// Product of the two coordinates, computed in int, so it cannot overflow for
+				// Product of the two coordinates, computed in uint, so it cannot overflow for
 				// ushort inputs.
-				return (int)(x*y);
+				return (uint)x * y;
 			}
 		}
 		

@@ -7,7 +7,7 @@ namespace Raskroj
 	{
 		public ushort x, y;
 		public ushort Width, Heigth;
-		public ushort Obm;
+		public uint Obm;
 		public ushort ObjNum;
 		public byte Orientation;
 	}

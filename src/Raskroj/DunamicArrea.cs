@@ -13,8 +13,7 @@ namespace Raskroj
 		public Areas3D[] PoligonArray;
 		public DunamicArrea(int i, ushort _x, ushort _y)
 		{
-			// Fixed capacity of forty slots; each placement can add up to two free areas, and
-			// nothing here grows the array.
+			// Starting capacity; Packing grows the array before a placement could run past its end.
 			PoligonArray = new Areas3D[i];
 			PoligonArraySize = 0;
 			PoligonArray[PoligonArraySize].Width = _x;
@@ -22,9 +21,7 @@ namespace Raskroj
 			PoligonArray[PoligonArraySize].ObjNum = 0;
 			PoligonArray[PoligonArraySize].x = 0;
 			PoligonArray[PoligonArraySize].y = 0;
-			// Area is stored as ushort, so a sheet larger than 65535 square units makes
-			// Convert.ToUInt16 throw OverflowException.
-			PoligonArray[PoligonArraySize].Obm = Convert.ToUInt16(_x * _y);
+			PoligonArray[PoligonArraySize].Obm = Convert.ToUInt32(_x * _y);
 			// Orientation 1 marks the whole sheet; Packing picks the split pattern by this code,
 			// and pieces add 2, 3 or 4.
 			PoligonArray[PoligonArraySize].Orientation = 1;
@@ -50,9 +47,10 @@ namespace Raskroj
 						//-----Вычисляем положение, при котором площадь элемента не нарушит монотонность убывания площади
 						ushort a, b;
 						a = 0;
-						b = Convert.ToUInt16(PoligonArraySize  - ElPer);
-						// Binary search over the older part of the array, from slot 0 to
-						// PoligonArraySize - ElPer, for a slot whose area brackets the new one.
+						b = Convert.ToUInt16(NewNum - 1);
+						t = false;
+						// Binary search from slot 0 to the new area's left neighbour, which is larger
+						// than it, for a slot whose area brackets the new one.
 						midlde = (b - a) / 2;
 						do
 						{
@@ -79,7 +77,8 @@ namespace Raskroj
 						// Copied out before the shift below overwrites its slot.
 						Areas3D j = PoligonArray[Convert.ToUInt16(PoligonArraySize - ElPer + oo + 1)];
 						a = Convert.ToUInt16(PoligonArraySize - ElPer + oo + 1);
-						b = Convert.ToUInt16(midlde);
+						// The new area goes after a slot no larger than it, else before it.
+						b = Convert.ToUInt16(PoligonArray[Convert.ToUInt16(midlde)].Obm <= j.Obm ? midlde + 1 : midlde);
 						// Shifts every entry from the target slot up by one, then drops the saved
 						// area into the gap, keeping areas ordered by size.
 						do
@@ -127,6 +126,11 @@ namespace Raskroj
 				if (flag == 1)
 				{
 					PoligonArray[asd].ObjNum = TmpPack.ObjArray[i].Num;
+					// A placement appends up to two free areas, so the array grows before it runs out.
+					if (PoligonArraySize + 2 >= PoligonArray.Length)
+					{
+						Array.Resize(ref PoligonArray, PoligonArray.Length * 2 + 2);
+					}
 					switch (PoligonArray[asd].Orientation)
 					{
 						case 1:
@@ -145,7 +149,7 @@ namespace Raskroj
 									PoligonArray[PoligonArraySize].ObjNum = 0;
 									PoligonArray[PoligonArraySize].x = PoligonArray[asd].x;
 									PoligonArray[PoligonArraySize].y = Convert.ToUInt16(TmpPack.ObjArray[i].Heigth + PoligonArray[asd].y);
-									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt16(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
+									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt32(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
 									PoligonArray[PoligonArraySize].Orientation = 2;
 									zxc ++;
 								}
@@ -157,7 +161,7 @@ namespace Raskroj
 									PoligonArray[PoligonArraySize].ObjNum = 0;
 									PoligonArray[PoligonArraySize].x = Convert.ToUInt16(TmpPack.ObjArray[i].Width + PoligonArray[asd].x);
 									PoligonArray[PoligonArraySize].y = PoligonArray[asd].y;
-									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt16(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
+									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt32(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
 									PoligonArray[PoligonArraySize].Orientation = 3;
 									zxc ++;
 								}
@@ -168,7 +172,7 @@ namespace Raskroj
 									PoligonArray[asd].Heigth = TmpPack.ObjArray[i].Heigth;
 									PoligonArray[asd].x = PoligonArray[asd].x;
 									PoligonArray[asd].y = PoligonArray[asd].y;
-									PoligonArray[asd].Obm = Convert.ToUInt16(PoligonArray[asd].Width * PoligonArray[asd].Heigth);
+									PoligonArray[asd].Obm = Convert.ToUInt32(PoligonArray[asd].Width * PoligonArray[asd].Heigth);
 									PoligonArray[asd].Orientation = PoligonArray[asd].Orientation;
 								}
 								
@@ -186,7 +190,7 @@ namespace Raskroj
 									PoligonArray[PoligonArraySize].ObjNum = 0;
 									PoligonArray[PoligonArraySize].x = PoligonArray[asd].x;
 									PoligonArray[PoligonArraySize].y = PoligonArray[asd].y;
-									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt16(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
+									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt32(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
 									PoligonArray[PoligonArraySize].Orientation = 1;
 									zxc ++;
 								}
@@ -198,7 +202,7 @@ namespace Raskroj
 									PoligonArray[PoligonArraySize].ObjNum = 0;
 									PoligonArray[PoligonArraySize].x = Convert.ToUInt16(TmpPack.ObjArray[i].Width + PoligonArray[asd].x);
 									PoligonArray[PoligonArraySize].y = PoligonArray[asd].y;
-									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt16(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
+									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt32(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
 									PoligonArray[PoligonArraySize].Orientation = 3;
 									zxc ++;
 								}
@@ -207,7 +211,7 @@ namespace Raskroj
 									PoligonArray[asd].Heigth = TmpPack.ObjArray[i].Heigth;
 									PoligonArray[asd].x = PoligonArray[asd].x;
 									PoligonArray[asd].y = Convert.ToUInt16(PoligonArray[asd].y + Ob2);
-									PoligonArray[asd].Obm = Convert.ToUInt16(PoligonArray[asd].Width * PoligonArray[asd].Heigth);
+									PoligonArray[asd].Obm = Convert.ToUInt32(PoligonArray[asd].Width * PoligonArray[asd].Heigth);
 									PoligonArray[asd].Orientation = PoligonArray[asd].Orientation;
 								}
 								
@@ -225,7 +229,7 @@ namespace Raskroj
 									PoligonArray[PoligonArraySize].ObjNum = 0;
 									PoligonArray[PoligonArraySize].x = Convert.ToUInt16(Ob1 + PoligonArray[asd].x);
 									PoligonArray[PoligonArraySize].y = PoligonArray[asd].y;
-									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt16(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
+									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt32(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
 									PoligonArray[PoligonArraySize].Orientation = 4;
 									zxc ++;
 								}
@@ -237,7 +241,7 @@ namespace Raskroj
 									PoligonArray[PoligonArraySize].ObjNum = 0;
 									PoligonArray[PoligonArraySize].x = PoligonArray[asd].x;
 									PoligonArray[PoligonArraySize].y = PoligonArray[asd].y;
-									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt16(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
+									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt32(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
 									PoligonArray[PoligonArraySize].Orientation = 1;
 									zxc ++;
 								}
@@ -246,7 +250,7 @@ namespace Raskroj
 									PoligonArray[asd].Heigth = TmpPack.ObjArray[i].Heigth;
 									PoligonArray[asd].x = Convert.ToUInt16(Ob1 + PoligonArray[asd].x);
 									PoligonArray[asd].y = Convert.ToUInt16(PoligonArray[asd].y + Ob2);
-									PoligonArray[asd].Obm = Convert.ToUInt16(PoligonArray[asd].Width * PoligonArray[asd].Heigth);
+									PoligonArray[asd].Obm = Convert.ToUInt32(PoligonArray[asd].Width * PoligonArray[asd].Heigth);
 									PoligonArray[asd].Orientation = PoligonArray[asd].Orientation;
 								}
 								
@@ -266,7 +270,7 @@ namespace Raskroj
 									PoligonArray[PoligonArraySize].ObjNum = 0;
 									PoligonArray[PoligonArraySize].x = Convert.ToUInt16(Ob1 + PoligonArray[asd].x);
 									PoligonArray[PoligonArraySize].y = Convert.ToUInt16(PoligonArray[asd].y + TmpPack.ObjArray[i].Heigth);
-									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt16(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
+									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt32(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
 									PoligonArray[PoligonArraySize].Orientation = 3;
 									zxc ++;
 								}
@@ -278,7 +282,7 @@ namespace Raskroj
 									PoligonArray[PoligonArraySize].ObjNum = 0;
 									PoligonArray[PoligonArraySize].x = PoligonArray[asd].x;
 									PoligonArray[PoligonArraySize].y = PoligonArray[asd].y;
-									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt16(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
+									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt32(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
 									PoligonArray[PoligonArraySize].Orientation = 1;
 									zxc ++;
 								}
@@ -287,7 +291,7 @@ namespace Raskroj
 									PoligonArray[asd].Heigth = TmpPack.ObjArray[i].Heigth;
 									PoligonArray[asd].x = Convert.ToUInt16(Ob1 + PoligonArray[asd].x);
 									PoligonArray[asd].y = PoligonArray[asd].y;
-									PoligonArray[asd].Obm = Convert.ToUInt16(PoligonArray[asd].Width * PoligonArray[asd].Heigth);
+									PoligonArray[asd].Obm = Convert.ToUInt32(PoligonArray[asd].Width * PoligonArray[asd].Heigth);
 									PoligonArray[asd].Orientation = PoligonArray[asd].Orientation;
 								}
 								

@@ -136,7 +136,7 @@ namespace Raskroj
 		
 		Packaging Объекты = new Packaging(КоличествоОбъектов);
 		/// <summary>
-		/// Forty area slots for a 200-by-150 sheet, matching the default text in X_Poly and Y_Poly.
+		/// Forty area slots for a 200-by-150 sheet, the default text in X_Poly and Y_Poly; the first press lays it out anew from them.
 		/// </summary>
 		DunamicArrea Полигон = new DunamicArrea(40, 200, 150);
 		//----------------
@@ -173,18 +173,18 @@ namespace Raskroj
 				// объявляем объект типа Rectangle класса полигон
 				Rectangle Pol = new Rectangle(Xп, Yп, (int)Convert.ToInt16(X_Poly.Text), (int)Convert.ToInt16(Y_Poly.Text));
 				// отрисовываем полигон
-				formGraphics.FillRectangle(new SolidBrush(Color.Azure), Pol);
+				formGraphics.FillRectangle(Brushes.Azure, Pol);
 				// в цикле рисуем для проверки соседний полигон с набором объектов
 				for (int i = 0;i < КоличествоОбъектов; i++)
 				{
 					// Height and width are passed in swapped order here, so each piece in the side
 					// column is drawn turned.
 					Rectangle Obj = new Rectangle(Xп + byfer + (int)Convert.ToInt16(X_Poly.Text), byfer * i, (int)Объекты.ObjArray[i].Heigth, (int)Объекты.ObjArray[i].Width);
-					formGraphics.FillRectangle(new SolidBrush(Объекты.ObjArray[i].ObjColor), Obj);
+					using (SolidBrush Кисть = new SolidBrush(Объекты.ObjArray[i].ObjColor)) formGraphics.FillRectangle(Кисть, Obj);
 				}
 				
 				// рисуем объекты, полученные в результате упаковки
-				Pen colorPen = new Pen(Color.Black, 1);
+				Pen colorPen = Pens.Black;
 				// Runs to PoligonArraySize inclusive because that field holds the last used index,
 				// not a count.
 				for (int i = 0; i <= Полигон.PoligonArraySize; i++)
@@ -195,13 +195,13 @@ namespace Raskroj
 					if (Полигон.PoligonArray[i].ObjNum != 0)
 					{
 						Rectangle Объект = new Rectangle(Xп + Полигон.PoligonArray[i].x, Yп + Полигон.PoligonArray[i].y, (int)Объекты.ObjArray[Полигон.PoligonArray[i].ObjNum - 1].Width, (int)Объекты.ObjArray[Полигон.PoligonArray[i].ObjNum - 1].Heigth);
-						formGraphics.FillRectangle(new SolidBrush(Объекты.ObjArray[Полигон.PoligonArray[i].ObjNum - 1].ObjColor), Объект);
+						using (SolidBrush Кисть = new SolidBrush(Объекты.ObjArray[Полигон.PoligonArray[i].ObjNum - 1].ObjColor)) formGraphics.FillRectangle(Кисть, Объект);
 						// The label is the zero-based piece index, one less than its Num.
-						formGraphics.DrawString(Convert.ToString(Полигон.PoligonArray[i].ObjNum - 1), this.Font, new SolidBrush(Color.White), Xп + Полигон.PoligonArray[i].x, Yп + Полигон.PoligonArray[i].y);		
+						formGraphics.DrawString(Convert.ToString(Полигон.PoligonArray[i].ObjNum - 1), this.Font, Brushes.White, Xп + Полигон.PoligonArray[i].x, Yп + Полигон.PoligonArray[i].y);		
 					}
 					formGraphics.DrawRectangle(colorPen, Области);
 					// Each area is labelled with its slot index and orientation code, as in "3.2".
-					formGraphics.DrawString(Convert.ToString(i) + "." + Полигон.PoligonArray[i].Orientation, this.Font, new SolidBrush(Color.Tomato), Xп + Полигон.PoligonArray[i].x + 10, Yп + Полигон.PoligonArray[i].y);
+					formGraphics.DrawString(Convert.ToString(i) + "." + Полигон.PoligonArray[i].Orientation, this.Font, Brushes.Tomato, Xп + Полигон.PoligonArray[i].x + 10, Yп + Полигон.PoligonArray[i].y);
 				}
 			}
 			catch(Exception)
@@ -219,9 +219,14 @@ namespace Raskroj
 			{
 				return;
 			}
-			// Pieces are filled in on the first press only; every piece is a 20-by-20 square.
+			// The sheet and the pieces are filled in on the first press only; every piece is a 20-by-20 square.
 			if (kj == 0)
 			{
+				// Text in the Poly boxes that is no size keeps the 200-by-150 sheet.
+				if (ushort.TryParse(X_Poly.Text, out ushort Ширина) && ushort.TryParse(Y_Poly.Text, out ushort Высота))
+				{
+					Полигон = new DunamicArrea(40, Ширина, Высота);
+				}
 				// создаем объекты, которые нам нужно упаковать, с некоторыми характеристиками
 				Объекты.ObjArray[0].Heigth = КоличествоОбъектов;
 				Объекты.ObjArray[0].Width = КоличествоОбъектов;

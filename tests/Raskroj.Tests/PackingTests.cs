@@ -1,4 +1,6 @@
 using System.Drawing;
+using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Raskroj.Tests
@@ -31,7 +33,7 @@ namespace Raskroj.Tests
 			for (int i = 0; i <= sheet.PoligonArraySize; i++)
 			{
 				Areas3D a = sheet.PoligonArray[i];
-				Assert.Equal(a.Width * a.Heigth, a.Obm);
+				Assert.Equal((uint)(a.Width * a.Heigth), a.Obm);
 				if (a.ObjNum == 0)
 					continue;
 				Assert.Equal(Rectangle.Empty, placed[a.ObjNum]);
@@ -44,6 +46,41 @@ namespace Raskroj.Tests
 				for (int m = 1; m < n; m++)
 					Assert.False(placed[n].IntersectsWith(placed[m]), n + " overlaps " + m);
 			}
+		}
+
+		[Fact]
+		public void LargeSheetTakesPiecesPastItsStartingSlots()
+		{
+			Packaging pack = Pieces(5, 10, 10);
+			DunamicArrea sheet = new DunamicArrea(2, 300, 300);
+			for (ushort i = 0; i < 5; i++)
+				Assert.True(sheet.Packing(pack, i));
+			Assert.Equal(87000u, sheet.PoligonArray[sheet.PoligonArraySize].Obm);
+		}
+
+		// Площади участков листа 100×100 по порядку слотов после укладки кусков (ширина, высота, ...); зависание - провал.
+		static uint[] AreasAfter(params ushort[] sizes)
+		{
+			Packaging pack = Pieces(sizes.Length / 2, 0, 0);
+			for (int i = 0; i < sizes.Length / 2; i++)
+			{
+				pack.ObjArray[i].Width = sizes[2 * i];
+				pack.ObjArray[i].Heigth = sizes[2 * i + 1];
+			}
+			DunamicArrea sheet = new DunamicArrea(40, 100, 100);
+			Assert.True(Task.Run(() =>
+			{
+				for (ushort i = 0; i < pack.ObjArray.Length; i++)
+					sheet.Packing(pack, i);
+			}).Wait(5000), "Packing hangs");
+			return sheet.PoligonArray.Take(sheet.PoligonArraySize + 1).Select(a => a.Obm).ToArray();
+		}
+
+		[Fact]
+		public void NewAreasAreSortedInAfterASmallerArea()
+		{
+			Assert.Equal(new uint[] { 1200, 1800, 500, 2000, 4500 }, AreasAfter(30, 60, 50, 10));
+			Assert.Equal(new uint[] { 200, 800, 1200, 1600, 1800, 2000, 2400 }, AreasAfter(10, 20, 30, 40, 40, 60));
 		}
 
 		[Fact]
