@@ -99,21 +99,21 @@ namespace Raskroj
 			ushort Ob1, Ob2;
 			byte flag = 0;
 			bool flag2 = false;
-			ushort asd = 0;
-			ushort zxc = 0;
+			ushort AreaNum = 0;
+			ushort NewAreas = 0;
 			do
 			{
-				if (PoligonArray[asd].ObjNum == 0)
+				if (PoligonArray[AreaNum].ObjNum == 0)
 				{
 					// A piece exactly the size of the area fits here and leaves no offcut.
-					if ((TmpPack.ObjArray[i].Width <= PoligonArray[asd].Width) && (TmpPack.ObjArray[i].Heigth <= PoligonArray[asd].Heigth))
+					if ((TmpPack.ObjArray[i].Width <= PoligonArray[AreaNum].Width) && (TmpPack.ObjArray[i].Heigth <= PoligonArray[AreaNum].Heigth))
 					{
 						flag = 1;
 						flag2 = true;
 					}
 					else
 					{
-						if ((TmpPack.ObjArray[i].Width <= PoligonArray[asd].Heigth) && (TmpPack.ObjArray[i].Heigth <= PoligonArray[asd].Width))
+						if ((TmpPack.ObjArray[i].Width <= PoligonArray[AreaNum].Heigth) && (TmpPack.ObjArray[i].Heigth <= PoligonArray[AreaNum].Width))
 						{
 							// Turn swaps width and height inside TmpPack, so the piece stays
 							// turned for drawing and for any later call.
@@ -125,133 +125,133 @@ namespace Raskroj
 				}
 				if (flag == 1)
 				{
-					PoligonArray[asd].ObjNum = TmpPack.ObjArray[i].Num;
+					PoligonArray[AreaNum].ObjNum = TmpPack.ObjArray[i].Num;
 					// A placement appends up to two free areas, so the array grows before it runs out.
 					if (PoligonArraySize + 2 >= PoligonArray.Length)
 					{
 						Array.Resize(ref PoligonArray, PoligonArray.Length * 2 + 2);
 					}
-					switch (PoligonArray[asd].Orientation)
+					switch (PoligonArray[AreaNum].Orientation)
 					{
 						case 1:
 							{
 								// Leftover width and height; the fit check above keeps both from
 								// going negative.
-								Ob1 = Convert.ToUInt16(PoligonArray[asd].Width - TmpPack.ObjArray[i].Width);
-								Ob2 = Convert.ToUInt16(PoligonArray[asd].Heigth - TmpPack.ObjArray[i].Heigth);
+								Ob1 = Convert.ToUInt16(PoligonArray[AreaNum].Width - TmpPack.ObjArray[i].Width);
+								Ob2 = Convert.ToUInt16(PoligonArray[AreaNum].Heigth - TmpPack.ObjArray[i].Heigth);
 								// A zero leftover adds no area, so a placement appends zero, one
-								// or two free areas, and zxc counts them.
+								// or two free areas, and NewAreas counts them.
 								if (Ob2 > 0)
 								{
 									PoligonArraySize ++;
 									PoligonArray[PoligonArraySize].Width = TmpPack.ObjArray[i].Width;
 									PoligonArray[PoligonArraySize].Heigth = Ob2;
 									PoligonArray[PoligonArraySize].ObjNum = 0;
-									PoligonArray[PoligonArraySize].x = PoligonArray[asd].x;
-									PoligonArray[PoligonArraySize].y = Convert.ToUInt16(TmpPack.ObjArray[i].Heigth + PoligonArray[asd].y);
+									PoligonArray[PoligonArraySize].x = PoligonArray[AreaNum].x;
+									PoligonArray[PoligonArraySize].y = Convert.ToUInt16(TmpPack.ObjArray[i].Heigth + PoligonArray[AreaNum].y);
 									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt32(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
 									PoligonArray[PoligonArraySize].Orientation = 2;
-									zxc ++;
+									NewAreas ++;
 								}
 								if (Ob1 > 0)
 								{
 									PoligonArraySize ++;
 									PoligonArray[PoligonArraySize].Width = Ob1;
-									PoligonArray[PoligonArraySize].Heigth = PoligonArray[asd].Heigth;
+									PoligonArray[PoligonArraySize].Heigth = PoligonArray[AreaNum].Heigth;
 									PoligonArray[PoligonArraySize].ObjNum = 0;
-									PoligonArray[PoligonArraySize].x = Convert.ToUInt16(TmpPack.ObjArray[i].Width + PoligonArray[asd].x);
-									PoligonArray[PoligonArraySize].y = PoligonArray[asd].y;
+									PoligonArray[PoligonArraySize].x = Convert.ToUInt16(TmpPack.ObjArray[i].Width + PoligonArray[AreaNum].x);
+									PoligonArray[PoligonArraySize].y = PoligonArray[AreaNum].y;
 									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt32(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
 									PoligonArray[PoligonArraySize].Orientation = 3;
-									zxc ++;
+									NewAreas ++;
 								}
 								{
 									// The slot now holds the placed piece, trimmed to its size and
 									// keeping its own position and orientation code.
-									PoligonArray[asd].Width = TmpPack.ObjArray[i].Width;
-									PoligonArray[asd].Heigth = TmpPack.ObjArray[i].Heigth;
-									PoligonArray[asd].x = PoligonArray[asd].x;
-									PoligonArray[asd].y = PoligonArray[asd].y;
-									PoligonArray[asd].Obm = Convert.ToUInt32(PoligonArray[asd].Width * PoligonArray[asd].Heigth);
-									PoligonArray[asd].Orientation = PoligonArray[asd].Orientation;
+									PoligonArray[AreaNum].Width = TmpPack.ObjArray[i].Width;
+									PoligonArray[AreaNum].Heigth = TmpPack.ObjArray[i].Heigth;
+									PoligonArray[AreaNum].x = PoligonArray[AreaNum].x;
+									PoligonArray[AreaNum].y = PoligonArray[AreaNum].y;
+									PoligonArray[AreaNum].Obm = Convert.ToUInt32(PoligonArray[AreaNum].Width * PoligonArray[AreaNum].Heigth);
+									PoligonArray[AreaNum].Orientation = PoligonArray[AreaNum].Orientation;
 								}
 								
 								break;
 							}
 						case 2:
 							{
-								Ob1 = Convert.ToUInt16(PoligonArray[asd].Width - TmpPack.ObjArray[i].Width);
-								Ob2 = Convert.ToUInt16(PoligonArray[asd].Heigth - TmpPack.ObjArray[i].Heigth);
+								Ob1 = Convert.ToUInt16(PoligonArray[AreaNum].Width - TmpPack.ObjArray[i].Width);
+								Ob2 = Convert.ToUInt16(PoligonArray[AreaNum].Heigth - TmpPack.ObjArray[i].Heigth);
 								if (Ob2 > 0)
 								{
 									PoligonArraySize ++;
 									PoligonArray[PoligonArraySize].Width = TmpPack.ObjArray[i].Width;
 									PoligonArray[PoligonArraySize].Heigth = Ob2;
 									PoligonArray[PoligonArraySize].ObjNum = 0;
-									PoligonArray[PoligonArraySize].x = PoligonArray[asd].x;
-									PoligonArray[PoligonArraySize].y = PoligonArray[asd].y;
+									PoligonArray[PoligonArraySize].x = PoligonArray[AreaNum].x;
+									PoligonArray[PoligonArraySize].y = PoligonArray[AreaNum].y;
 									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt32(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
 									PoligonArray[PoligonArraySize].Orientation = 1;
-									zxc ++;
+									NewAreas ++;
 								}
 								if (Ob1 > 0)
 								{
 									PoligonArraySize ++;
 									PoligonArray[PoligonArraySize].Width = Ob1;
-									PoligonArray[PoligonArraySize].Heigth = PoligonArray[asd].Heigth;
+									PoligonArray[PoligonArraySize].Heigth = PoligonArray[AreaNum].Heigth;
 									PoligonArray[PoligonArraySize].ObjNum = 0;
-									PoligonArray[PoligonArraySize].x = Convert.ToUInt16(TmpPack.ObjArray[i].Width + PoligonArray[asd].x);
-									PoligonArray[PoligonArraySize].y = PoligonArray[asd].y;
+									PoligonArray[PoligonArraySize].x = Convert.ToUInt16(TmpPack.ObjArray[i].Width + PoligonArray[AreaNum].x);
+									PoligonArray[PoligonArraySize].y = PoligonArray[AreaNum].y;
 									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt32(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
 									PoligonArray[PoligonArraySize].Orientation = 3;
-									zxc ++;
+									NewAreas ++;
 								}
 								{
-									PoligonArray[asd].Width = TmpPack.ObjArray[i].Width;
-									PoligonArray[asd].Heigth = TmpPack.ObjArray[i].Heigth;
-									PoligonArray[asd].x = PoligonArray[asd].x;
-									PoligonArray[asd].y = Convert.ToUInt16(PoligonArray[asd].y + Ob2);
-									PoligonArray[asd].Obm = Convert.ToUInt32(PoligonArray[asd].Width * PoligonArray[asd].Heigth);
-									PoligonArray[asd].Orientation = PoligonArray[asd].Orientation;
+									PoligonArray[AreaNum].Width = TmpPack.ObjArray[i].Width;
+									PoligonArray[AreaNum].Heigth = TmpPack.ObjArray[i].Heigth;
+									PoligonArray[AreaNum].x = PoligonArray[AreaNum].x;
+									PoligonArray[AreaNum].y = Convert.ToUInt16(PoligonArray[AreaNum].y + Ob2);
+									PoligonArray[AreaNum].Obm = Convert.ToUInt32(PoligonArray[AreaNum].Width * PoligonArray[AreaNum].Heigth);
+									PoligonArray[AreaNum].Orientation = PoligonArray[AreaNum].Orientation;
 								}
 								
 								break;
 							}
 						case 3:
 							{
-								Ob1 = Convert.ToUInt16(PoligonArray[asd].Width - TmpPack.ObjArray[i].Width);
-								Ob2 = Convert.ToUInt16(PoligonArray[asd].Heigth - TmpPack.ObjArray[i].Heigth);
+								Ob1 = Convert.ToUInt16(PoligonArray[AreaNum].Width - TmpPack.ObjArray[i].Width);
+								Ob2 = Convert.ToUInt16(PoligonArray[AreaNum].Heigth - TmpPack.ObjArray[i].Heigth);
 								if (Ob2 > 0)
 								{
 									PoligonArraySize ++;
 									PoligonArray[PoligonArraySize].Width = TmpPack.ObjArray[i].Width;
 									PoligonArray[PoligonArraySize].Heigth = Ob2;
 									PoligonArray[PoligonArraySize].ObjNum = 0;
-									PoligonArray[PoligonArraySize].x = Convert.ToUInt16(Ob1 + PoligonArray[asd].x);
-									PoligonArray[PoligonArraySize].y = PoligonArray[asd].y;
+									PoligonArray[PoligonArraySize].x = Convert.ToUInt16(Ob1 + PoligonArray[AreaNum].x);
+									PoligonArray[PoligonArraySize].y = PoligonArray[AreaNum].y;
 									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt32(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
 									PoligonArray[PoligonArraySize].Orientation = 4;
-									zxc ++;
+									NewAreas ++;
 								}
 								if (Ob1 > 0)
 								{
 									PoligonArraySize ++;
 									PoligonArray[PoligonArraySize].Width = Ob1;
-									PoligonArray[PoligonArraySize].Heigth = PoligonArray[asd].Heigth;
+									PoligonArray[PoligonArraySize].Heigth = PoligonArray[AreaNum].Heigth;
 									PoligonArray[PoligonArraySize].ObjNum = 0;
-									PoligonArray[PoligonArraySize].x = PoligonArray[asd].x;
-									PoligonArray[PoligonArraySize].y = PoligonArray[asd].y;
+									PoligonArray[PoligonArraySize].x = PoligonArray[AreaNum].x;
+									PoligonArray[PoligonArraySize].y = PoligonArray[AreaNum].y;
 									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt32(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
 									PoligonArray[PoligonArraySize].Orientation = 1;
-									zxc ++;
+									NewAreas ++;
 								}
 								{
-									PoligonArray[asd].Width = TmpPack.ObjArray[i].Width;
-									PoligonArray[asd].Heigth = TmpPack.ObjArray[i].Heigth;
-									PoligonArray[asd].x = Convert.ToUInt16(Ob1 + PoligonArray[asd].x);
-									PoligonArray[asd].y = Convert.ToUInt16(PoligonArray[asd].y + Ob2);
-									PoligonArray[asd].Obm = Convert.ToUInt32(PoligonArray[asd].Width * PoligonArray[asd].Heigth);
-									PoligonArray[asd].Orientation = PoligonArray[asd].Orientation;
+									PoligonArray[AreaNum].Width = TmpPack.ObjArray[i].Width;
+									PoligonArray[AreaNum].Heigth = TmpPack.ObjArray[i].Heigth;
+									PoligonArray[AreaNum].x = Convert.ToUInt16(Ob1 + PoligonArray[AreaNum].x);
+									PoligonArray[AreaNum].y = Convert.ToUInt16(PoligonArray[AreaNum].y + Ob2);
+									PoligonArray[AreaNum].Obm = Convert.ToUInt32(PoligonArray[AreaNum].Width * PoligonArray[AreaNum].Heigth);
+									PoligonArray[AreaNum].Orientation = PoligonArray[AreaNum].Orientation;
 								}
 								
 								break;
@@ -260,39 +260,39 @@ namespace Raskroj
 						case 4:
 							{
 								
-								Ob1 = Convert.ToUInt16(PoligonArray[asd].Width - TmpPack.ObjArray[i].Width);
-								Ob2 = Convert.ToUInt16(PoligonArray[asd].Heigth - TmpPack.ObjArray[i].Heigth);
+								Ob1 = Convert.ToUInt16(PoligonArray[AreaNum].Width - TmpPack.ObjArray[i].Width);
+								Ob2 = Convert.ToUInt16(PoligonArray[AreaNum].Heigth - TmpPack.ObjArray[i].Heigth);
 								if (Ob2 > 0)
 								{
 									PoligonArraySize ++;
 									PoligonArray[PoligonArraySize].Width = TmpPack.ObjArray[i].Width;
 									PoligonArray[PoligonArraySize].Heigth = Ob2;
 									PoligonArray[PoligonArraySize].ObjNum = 0;
-									PoligonArray[PoligonArraySize].x = Convert.ToUInt16(Ob1 + PoligonArray[asd].x);
-									PoligonArray[PoligonArraySize].y = Convert.ToUInt16(PoligonArray[asd].y + TmpPack.ObjArray[i].Heigth);
+									PoligonArray[PoligonArraySize].x = Convert.ToUInt16(Ob1 + PoligonArray[AreaNum].x);
+									PoligonArray[PoligonArraySize].y = Convert.ToUInt16(PoligonArray[AreaNum].y + TmpPack.ObjArray[i].Heigth);
 									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt32(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
 									PoligonArray[PoligonArraySize].Orientation = 3;
-									zxc ++;
+									NewAreas ++;
 								}
 								if (Ob1 > 0)
 								{
 									PoligonArraySize ++;
 									PoligonArray[PoligonArraySize].Width = Ob1;
-									PoligonArray[PoligonArraySize].Heigth = PoligonArray[asd].Heigth;
+									PoligonArray[PoligonArraySize].Heigth = PoligonArray[AreaNum].Heigth;
 									PoligonArray[PoligonArraySize].ObjNum = 0;
-									PoligonArray[PoligonArraySize].x = PoligonArray[asd].x;
-									PoligonArray[PoligonArraySize].y = PoligonArray[asd].y;
+									PoligonArray[PoligonArraySize].x = PoligonArray[AreaNum].x;
+									PoligonArray[PoligonArraySize].y = PoligonArray[AreaNum].y;
 									PoligonArray[PoligonArraySize].Obm = Convert.ToUInt32(PoligonArray[PoligonArraySize].Width * PoligonArray[PoligonArraySize].Heigth);
 									PoligonArray[PoligonArraySize].Orientation = 1;
-									zxc ++;
+									NewAreas ++;
 								}
 								{
-									PoligonArray[asd].Width = TmpPack.ObjArray[i].Width;
-									PoligonArray[asd].Heigth = TmpPack.ObjArray[i].Heigth;
-									PoligonArray[asd].x = Convert.ToUInt16(Ob1 + PoligonArray[asd].x);
-									PoligonArray[asd].y = PoligonArray[asd].y;
-									PoligonArray[asd].Obm = Convert.ToUInt32(PoligonArray[asd].Width * PoligonArray[asd].Heigth);
-									PoligonArray[asd].Orientation = PoligonArray[asd].Orientation;
+									PoligonArray[AreaNum].Width = TmpPack.ObjArray[i].Width;
+									PoligonArray[AreaNum].Heigth = TmpPack.ObjArray[i].Heigth;
+									PoligonArray[AreaNum].x = Convert.ToUInt16(Ob1 + PoligonArray[AreaNum].x);
+									PoligonArray[AreaNum].y = PoligonArray[AreaNum].y;
+									PoligonArray[AreaNum].Obm = Convert.ToUInt32(PoligonArray[AreaNum].Width * PoligonArray[AreaNum].Heigth);
+									PoligonArray[AreaNum].Orientation = PoligonArray[AreaNum].Orientation;
 								}
 								
 								break;
@@ -302,9 +302,9 @@ namespace Raskroj
 				}
 				// Stops after the last filled slot, index PoligonArraySize, so only live entries
 				// are scanned.
-				if (PoligonArraySize > asd)
+				if (PoligonArraySize > AreaNum)
 				{
-					asd ++;
+					AreaNum ++;
 				}
 				else
 				{
@@ -317,7 +317,7 @@ namespace Raskroj
 			{
 				// Only the areas added by this placement are re-sorted; earlier entries are taken
 				// as already ordered.
-				ReorganisationEnd(zxc);
+				ReorganisationEnd(NewAreas);
 				return true;
 			}
 			else
