@@ -32,7 +32,7 @@ namespace Raskroj
 		{
 			bool t = false;
 			ushort NewNum = 0;
-			float midlde = 0;
+			float middle = 0;
 			
 			// Двигаем обрезки нового элемента к началу массива, чтобы сохранить возможность работать с расширенным массивом, не отправляя вырезки в конец
 				for (int oo = 0; oo < ElPer; oo++)
@@ -42,7 +42,7 @@ namespace Raskroj
 					NewNum =  Convert.ToUInt16(PoligonArraySize  - ElPer + oo + 1);
 					// Only a new area smaller than its left neighbour is moved; otherwise it stays
 					// at the tail.
-					if (PoligonArray[NewNum].Obm < PoligonArray[Convert.ToUInt16(NewNum - 1)].Obm)
+					if (PoligonArray[NewNum].Obm < PoligonArray[NewNum - 1].Obm)
 					{
 						//-----Вычисляем положение, при котором площадь элемента не нарушит монотонность убывания площади
 						ushort a, b;
@@ -51,39 +51,39 @@ namespace Raskroj
 						t = false;
 						// Binary search from slot 0 to the new area's left neighbour, which is larger
 						// than it, for a slot whose area brackets the new one.
-						midlde = (b - a) / 2;
+						middle = (b - a) / 2;
 						do
 						{
-							// Stopping at midlde 0 keeps the loop from running forever when no
+							// Stopping at middle 0 keeps the loop from running forever when no
 							// slot brackets the new area.
-							if (((PoligonArray[Convert.ToUInt16(midlde)].Obm <= PoligonArray[NewNum].Obm) && (PoligonArray[NewNum].Obm <= PoligonArray[Convert.ToUInt16(midlde) + 1].Obm)) || (midlde == 0))
+							if (((PoligonArray[Convert.ToUInt16(middle)].Obm <= PoligonArray[NewNum].Obm) && (PoligonArray[NewNum].Obm <= PoligonArray[Convert.ToUInt16(middle) + 1].Obm)) || (middle == 0))
 							{
 								t = true;
 							}
 							else
 							{
-								if (PoligonArray[Convert.ToUInt16(midlde)].Obm <= PoligonArray[NewNum].Obm)
+								if (PoligonArray[Convert.ToUInt16(middle)].Obm <= PoligonArray[NewNum].Obm)
 								{
-									a = Convert.ToUInt16(midlde);
-									midlde = (a) + (b - a) / 2;
+									a = Convert.ToUInt16(middle);
+									middle = (a) + (b - a) / 2;
 								}
 								else
 								{
-									b = Convert.ToUInt16(midlde);
-									midlde = (a) + (b - a) / 2;
+									b = Convert.ToUInt16(middle);
+									middle = (a) + (b - a) / 2;
 								}
 							}
 						} while (!t);
 						// Copied out before the shift below overwrites its slot.
-						Areas3D j = PoligonArray[Convert.ToUInt16(PoligonArraySize - ElPer + oo + 1)];
-						a = Convert.ToUInt16(PoligonArraySize - ElPer + oo + 1);
+						Areas3D j = PoligonArray[NewNum];
+						a = NewNum;
 						// The new area goes after a slot no larger than it, else before it.
-						b = Convert.ToUInt16(PoligonArray[Convert.ToUInt16(midlde)].Obm <= j.Obm ? midlde + 1 : midlde);
+						b = Convert.ToUInt16(PoligonArray[Convert.ToUInt16(middle)].Obm <= j.Obm ? middle + 1 : middle);
 						// Shifts every entry from the target slot up by one, then drops the saved
 						// area into the gap, keeping areas ordered by size.
 						do
 						{
-							PoligonArray[a] = PoligonArray[Convert.ToUInt16(a - 1)];
+							PoligonArray[a] = PoligonArray[a - 1];
 							a = Convert.ToUInt16(a - 1);
 						}
 						while (a != b);
