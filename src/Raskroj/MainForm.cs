@@ -142,7 +142,7 @@ namespace Raskroj
 		//----------------
 		//-Определение текущего размера упаковки
 		//-----------------
-		ushort kj = 0;
+		ushort ТекущийОбъект = 0;
 		
 		#endregion //Something
 		
@@ -171,7 +171,7 @@ namespace Raskroj
 			{
 				Graphics formGraphics = e.Graphics;
 				// объявляем объект типа Rectangle класса полигон
-				Rectangle Pol = new Rectangle(Xп, Yп, (int)Convert.ToInt16(X_Poly.Text), (int)Convert.ToInt16(Y_Poly.Text));
+				Rectangle Pol = new Rectangle(Xп, Yп, Convert.ToInt16(X_Poly.Text), Convert.ToInt16(Y_Poly.Text));
 				// отрисовываем полигон
 				formGraphics.FillRectangle(Brushes.Azure, Pol);
 				// в цикле рисуем для проверки соседний полигон с набором объектов
@@ -179,27 +179,26 @@ namespace Raskroj
 				{
 					// Height and width are passed in swapped order here, so each piece in the side
 					// column is drawn turned.
-					Rectangle Obj = new Rectangle(Xп + byfer + (int)Convert.ToInt16(X_Poly.Text), byfer * i, (int)Объекты.ObjArray[i].Heigth, (int)Объекты.ObjArray[i].Width);
+					Rectangle Obj = new Rectangle(Xп + byfer + Convert.ToInt16(X_Poly.Text), byfer * i, Объекты.ObjArray[i].Heigth, Объекты.ObjArray[i].Width);
 					using (SolidBrush Кисть = new SolidBrush(Объекты.ObjArray[i].ObjColor)) formGraphics.FillRectangle(Кисть, Obj);
 				}
 				
 				// рисуем объекты, полученные в результате упаковки
-				Pen colorPen = Pens.Black;
 				// Runs to PoligonArraySize inclusive because that field holds the last used index,
 				// not a count.
 				for (int i = 0; i <= Полигон.PoligonArraySize; i++)
 				{
-					Rectangle Области = new Rectangle(Xп + Полигон.PoligonArray[i].x, Yп + Полигон.PoligonArray[i].y, (int)Полигон.PoligonArray[i].Width, (int)Полигон.PoligonArray[i].Heigth);
+					Rectangle Области = new Rectangle(Xп + Полигон.PoligonArray[i].x, Yп + Полигон.PoligonArray[i].y, Полигон.PoligonArray[i].Width, Полигон.PoligonArray[i].Heigth);
 					// ObjNum 0 means a free area; pieces are numbered from 1, hence the -1 when
 					// looking up the piece.
 					if (Полигон.PoligonArray[i].ObjNum != 0)
 					{
-						Rectangle Объект = new Rectangle(Xп + Полигон.PoligonArray[i].x, Yп + Полигон.PoligonArray[i].y, (int)Объекты.ObjArray[Полигон.PoligonArray[i].ObjNum - 1].Width, (int)Объекты.ObjArray[Полигон.PoligonArray[i].ObjNum - 1].Heigth);
+						Rectangle Объект = new Rectangle(Xп + Полигон.PoligonArray[i].x, Yп + Полигон.PoligonArray[i].y, Объекты.ObjArray[Полигон.PoligonArray[i].ObjNum - 1].Width, Объекты.ObjArray[Полигон.PoligonArray[i].ObjNum - 1].Heigth);
 						using (SolidBrush Кисть = new SolidBrush(Объекты.ObjArray[Полигон.PoligonArray[i].ObjNum - 1].ObjColor)) formGraphics.FillRectangle(Кисть, Объект);
 						// The label is the zero-based piece index, one less than its Num.
 						formGraphics.DrawString(Convert.ToString(Полигон.PoligonArray[i].ObjNum - 1), this.Font, Brushes.White, Xп + Полигон.PoligonArray[i].x, Yп + Полигон.PoligonArray[i].y);		
 					}
-					formGraphics.DrawRectangle(colorPen, Области);
+					formGraphics.DrawRectangle(Pens.Black, Области);
 					// Each area is labelled with its slot index and orientation code, as in "3.2".
 					formGraphics.DrawString(Convert.ToString(i) + "." + Полигон.PoligonArray[i].Orientation, this.Font, Brushes.Tomato, Xп + Полигон.PoligonArray[i].x + 10, Yп + Полигон.PoligonArray[i].y);
 				}
@@ -215,12 +214,12 @@ namespace Raskroj
 			// shows the placement made below.
 			this.Invalidate();
 			// After all twenty pieces are placed, further presses only repaint.
-			if (kj >= КоличествоОбъектов)
+			if (ТекущийОбъект >= КоличествоОбъектов)
 			{
 				return;
 			}
 			// The sheet and the pieces are filled in on the first press only; every piece is a 20-by-20 square.
-			if (kj == 0)
+			if (ТекущийОбъект == 0)
 			{
 				// Text in the Poly boxes that is no size keeps the 200-by-150 sheet.
 				if (ushort.TryParse(X_Poly.Text, out ushort Ширина) && ushort.TryParse(Y_Poly.Text, out ushort Высота))
@@ -318,10 +317,10 @@ namespace Raskroj
 			//-------------------------------------------------------
 			//-- Пытаемся уложить объекты в прямоугольный полигон
 			//-------------------------------------------------------
-			Полигон.Packing(Объекты, kj);
+			Полигон.Packing(Объекты, ТекущийОбъект);
 			// Advances even when Packing returns false, so a piece that does not fit is skipped
 			// and not retried.
-			kj++;
+			ТекущийОбъект++;
 			
 		}
 		private void MainForm_Load(object sender, System.EventArgs e)
